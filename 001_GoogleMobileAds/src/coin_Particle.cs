@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class coin_Particle : MonoBehaviour {
+
+	/// <summary>
+	/// Unity calls this on particle collisions. Only a Player-tagged object destroys this one.
+	/// </summary>
+	void OnParticleCollision(GameObject test) {
+		Debug.Log ("Got hit");
+		Debug.Log(test.name);
+		if (test.tag == "Player") {
+			Destroy (gameObject);
+			Debug.Log ("particle effect's ljsdafo[b........");
+		}
+	}
+
+
+
+}
