@@ -260,7 +260,7 @@ public class PlayerMove : MonoBehaviour
                 // Values 0 to 3 fire 1, 2, 3 and 4 bullets, and 2, 3, 4 and 5 with a power-up.
                 // Offsets are added in world x and do not turn with the spawn point; ±0.12 puts
                 // two bullets 0.24 apart.
-                if (car_Selection.k == 0)
+                if (carSelecting.k == 0)
                 {
                     if (shootType == 0)
                     {
@@ -281,7 +281,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.k == 1)
+                if (carSelecting.k == 1)
                 {
                     if (shootType == 0)
                     {
@@ -301,7 +301,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.k == 2)
+                if (carSelecting.k == 2)
                 {
                     if (shootType == 0)
                     {
@@ -323,7 +323,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.k == 3)
+                if (carSelecting.k == 3)
                 {
                     if (shootType == 0)
                     {
@@ -350,8 +350,8 @@ public class PlayerMove : MonoBehaviour
             }/////////////////////player_02
             else if (gameObject.name == "PlayerCar_002(Clone)")
             {
-                // Same patterns and offsets as car 001, keyed on car_Selection.l.
-                if (car_Selection.l == 0)
+                // Same patterns and offsets as car 001, keyed on carSelecting.l.
+                if (carSelecting.l == 0)
                 {
                     if (shootType == 0)
                     {
@@ -369,7 +369,7 @@ public class PlayerMove : MonoBehaviour
                     }
 
                 }
-                if (car_Selection.l == 1)
+                if (carSelecting.l == 1)
                 {
                     if (shootType == 0)
                     {
@@ -389,7 +389,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.l == 2)
+                if (carSelecting.l == 2)
                 {
                     if (shootType == 0)
                     {
@@ -410,7 +410,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.l == 3)
+                if (carSelecting.l == 3)
                 {
                     if (shootType == 0)
                     {
@@ -438,8 +438,8 @@ public class PlayerMove : MonoBehaviour
             }////////////////player_03
             else if (gameObject.name == "PlayerCar_003(Clone)")
             {
-                // Same patterns and offsets as car 001, keyed on car_Selection.m.
-                if (car_Selection.m == 0)
+                // Same patterns and offsets as car 001, keyed on carSelecting.m.
+                if (carSelecting.m == 0)
                 {
                     if (shootType == 0)
                     {
@@ -456,7 +456,7 @@ public class PlayerMove : MonoBehaviour
                     }
 
                 }
-                if (car_Selection.m == 1)
+                if (carSelecting.m == 1)
                 {
                     if (shootType == 0)
                     {
@@ -476,7 +476,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.m == 2)
+                if (carSelecting.m == 2)
                 {
                     if (shootType == 0)
                     {
@@ -498,7 +498,7 @@ public class PlayerMove : MonoBehaviour
 
                     }
                 }
-                if (car_Selection.m == 3)
+                if (carSelecting.m == 3)
                 {
                     if (shootType == 0)
                     {
@@ -529,7 +529,7 @@ public class PlayerMove : MonoBehaviour
         {
             // Every pattern fires from both bulletSpawn01 and bulletSpawn02. Values 0 to 2 give 2,
             // 4 and 6 bullets, and 4, 6 and 8 with a power-up.
-            if (car_Selection.n == 0)
+            if (carSelecting.n == 0)
             {
                 if (shootType == 0)
                 {
@@ -549,7 +549,7 @@ public class PlayerMove : MonoBehaviour
                 }
             }
 
-            if (car_Selection.n == 1)
+            if (carSelecting.n == 1)
             {
                 if (shootType == 0)
                 {
@@ -573,7 +573,7 @@ public class PlayerMove : MonoBehaviour
                     shootType = 1;
                 }
             }
-            if (car_Selection.n == 2)
+            if (carSelecting.n == 2)
             {
                 if (shootType == 0)
                 {

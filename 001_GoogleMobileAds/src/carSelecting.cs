@@ -6,6 +6,8 @@ public class carSelecting : MonoBehaviour
 	public GUIStyle down;
 	public GUIStyle play;
 	public GameObject BG;
+	// Weapon upgrade levels of cars 001 to 004, read by PlayerMove when it shoots.
+	public static int k, l, m, n;
 	int i = 0;
 	bool leftButton=false;
 	bool rightButton=false;
