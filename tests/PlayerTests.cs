@@ -37,9 +37,15 @@ public class PlayerTests
 	{
 		Play.Fresh(0.99);
 		GameController.carNum = 2;
+		enemyCar01_AI.speeding_AI = false;
+		enemyCar01_AI.score = truck_Move.scoreTruck = 99;
+		truck_Move.Speed = 0;
 		Scenes.Level01();
 		Host.Step();
 		Assert.NotNull(Play.Find("PlayerCar_003(Clone)"));
+		Assert.True(enemyCar01_AI.speeding_AI);
+		Assert.Equal(new[] { 0, 0 }, new[] { enemyCar01_AI.score, truck_Move.scoreTruck });
+		Assert.Equal(4f, truck_Move.Speed);
 		Play.Seconds(1);
 		Assert.Equal(0.6f * 20f, GameController.distance, 0.3f);
 		BG_Scrolling.speed = 2f;
