@@ -19,7 +19,7 @@ public static class Scenes
 		Host.Scenes[Level] = () => Level01();
 	}
 
-	static void MainCamera(float size)
+	public static void MainCamera(float size)
 	{
 		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
 		camera.AddComponent<Camera>().orthographicSize = size;
@@ -40,8 +40,7 @@ public static class Scenes
 		MainCamera(8f);
 		new GameObject("Road").AddComponent<Renderer>().gameObject.AddComponent<BG_Scrolling>();
 
-		var controller = new GameObject("GameController") { tag = "GameController" }.AddComponent<GameController>();
-		controller.cars = new[] { Car("PlayerCar_001", 1), Car("PlayerCar_002", 1), Car("PlayerCar_003", 1), Car("PlayerCar_004", 2) };
+		GameController controller = Controller();
 
 		var score = new GameObject("Score").AddComponent<DisplayScore>();
 		score.coin = new Texture2D();
@@ -77,6 +76,14 @@ public static class Scenes
 			spawner.selectOption = lane;
 			spawner.startingSpawn = lane % 2 == 1;
 		}
+		return controller;
+	}
+
+	/// <summary>The GameController with the four car prefabs, which makes the chosen car on its Start.</summary>
+	public static GameController Controller()
+	{
+		var controller = new GameObject("GameController") { tag = "GameController" }.AddComponent<GameController>();
+		controller.cars = new[] { Car("PlayerCar_001", 1), Car("PlayerCar_002", 1), Car("PlayerCar_003", 1), Car("PlayerCar_004", 2) };
 		return controller;
 	}
 

@@ -132,8 +132,7 @@ public class EnemyTests
 		Assert.True(one == null);
 		Assert.Equal(1000, testing.score);
 
-		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-		camera.AddComponent<Camera>().orthographicSize = 8f;
+		Scenes.MainCamera(8f);
 		var spawner = new GameObject("Planes").AddComponent<spawnEnemies>();
 		spawner.e_Plane03 = spawner.e_Plane04 = plane;
 		Play.Seconds(4.9f);

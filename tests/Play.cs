@@ -57,10 +57,8 @@ static class Play
 	/// <summary>Camera and GameController with the four cars; after the first frame the chosen car is on the road.</summary>
 	public static PlayerMove Road(int carNum)
 	{
-		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-		camera.AddComponent<Camera>().orthographicSize = 8f;
-		var controller = new GameObject("GameController") { tag = "GameController" }.AddComponent<GameController>();
-		controller.cars = new[] { Scenes.Car("PlayerCar_001", 1), Scenes.Car("PlayerCar_002", 1), Scenes.Car("PlayerCar_003", 1), Scenes.Car("PlayerCar_004", 2) };
+		Scenes.MainCamera(8f);
+		Scenes.Controller();
 		GameController.carNum = carNum;
 		Host.Step();
 		return GameObject.FindWithTag("Player").GetComponent<PlayerMove>();

@@ -262,20 +262,18 @@ namespace UnityEngine
 						object v = f.GetValue(c);
 						if (v is Object o && map.TryGetValue(o, out Object mine))
 							f.SetValue(c, mine);
-						else if (v is Object[] a && a.Any(x => x is not null && map.ContainsKey(x)))
-							f.SetValue(c, a.Select(x => x is not null && map.TryGetValue(x, out Object n) ? n : x).ToArray().CopyToTyped(a));
+						else if (v is Object[] a && a.Any(x => x is not null && map.ContainsKey(x))) {
+							var mapped = (Object[])a.Clone();
+							for (int i = 0; i < mapped.Length; i++)
+								if (mapped[i] is not null && map.TryGetValue(mapped[i], out Object n))
+									mapped[i] = n;
+							f.SetValue(c, mapped);
+						}
 					}
 			copy.t.localPosition = position ?? original.t.position;
 			copy.t.localRotation = rotation ?? original.t.rotation;
 			Enter(copy);
 			return copy;
-		}
-
-		static Array CopyToTyped(this Object[] items, Array like)
-		{
-			Array typed = Array.CreateInstance(like.GetType().GetElementType(), items.Length);
-			Array.Copy(items, typed, items.Length);
-			return typed;
 		}
 
 		static Transform Copy(Transform t, Dictionary<Object, Object> map, Transform parent)
