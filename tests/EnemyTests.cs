@@ -190,12 +190,15 @@ public class EnemyTests
 	{
 		Play.Fresh(0);
 		Lane(1);
+		Lane(4).enemies = new[] { Scenes.Thing("F", "enemyCar", 0, 0) };
 		Play.Seconds(4.9f);
 		Assert.Equal(0, Play.Count("E(Clone)"));
 		Play.Seconds(0.2f);
 		Assert.Equal(1, Play.Count("E(Clone)"));
 		Assert.Equal(7f, Play.Find("E(Clone)").transform.position.y, 3);
-		Play.Seconds(4.5f);
+		Play.Seconds(3f);
+		Assert.Equal(new[] { 1, 2 }, new[] { Play.Count("E(Clone)"), Play.Count("F(Clone)") });
+		Play.Seconds(1.5f);
 		Assert.Equal(2, Play.Count("E(Clone)"));
 	}
 

@@ -21,8 +21,6 @@ static class Play
 		enemyCar01_AI.double_Score = truck_Move.doubleScore = false;
 		GameController.levelUp_01 = GameController.levelUp_02 = GameController.levelUp_03 = GameController.levelUp_04 = false;
 		DisplayScore.enemyAndDistance = 0;
-		spawn_Enemy.minTime = 5f;
-		spawn_Enemy.maxTime = 15f;
 	}
 
 	public static void Seconds(float seconds)

@@ -20,12 +20,14 @@ public class WorldTests
 		Assert.Equal(0, Play.Count("Magnet(Clone)") + Play.Count("DoubleScore(Clone)") + Play.Count("PowerUp(Clone)"));
 		Assert.Equal(2, Play.Volley());
 
-		GameObject obstacle = Play.Put(Scenes.Pickup("Obstacle", "obstacle", 2), 3, 8);
 		Play.Put(Scenes.Pickup("Boost", "boost", 3), 0, -5);
 		Host.Step();
 		Assert.True(moveMagnet.speedUP);
 		Assert.Equal(2f, BG_Scrolling.speed);
 		Assert.False(spawn_Enemy.stopSpawn);
+		GameObject obstacle = Play.Put(Scenes.Pickup("Obstacle", "obstacle", 2), 3, 8);
+		Host.Step();
+		Assert.True(moveMagnet.speedUP);
 		obstacle.transform.position = new Vector3(0, obstacle.transform.position.y, 0);
 		Play.Seconds(0.5f);
 		Assert.True(obstacle == null);
@@ -209,7 +211,6 @@ public class WorldTests
 	public void Space_cycles_the_box_colour_and_a_ball_meeting_the_player_breaks_by_colour()
 	{
 		Play.Fresh();
-		boxScript.i = 0;
 		var box = new GameObject("Box");
 		Renderer look = box.AddComponent<Renderer>();
 		box.AddComponent<boxScript>();

@@ -24,6 +24,8 @@ public class GameController : MonoBehaviour {
 
 	void Start () {
 		distance = 0;
+		// A boost that the last level ended mid-way does not carry over.
+		moveMagnet.speedUP = false;
 		// What the enemies' lowercase start() methods describe, set once per level so the shared
 		// kill scores are not zeroed by every new enemy.
 		enemyCar01_AI.speeding_AI = true;

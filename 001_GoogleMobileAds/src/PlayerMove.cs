@@ -1071,6 +1071,8 @@ public class PlayerMove : MonoBehaviour
                 spriteRenderer = _hitArray[i].collider.gameObject.GetComponent<SpriteRenderer>();
                 _sortingLayerIDArray[i] = spriteRenderer.sortingLayerID;
                 _sortingLayerOrderInLayer[i] = spriteRenderer.sortingOrder;
+                if (_sortingLayerOrderInLayer[i] > _sortingLayerOrderInLayer[_highestSortingOrderIndex])
+                    _highestSortingOrderIndex = i;
             }
 
             _result.rayCastHit2D = _hitArray[_highestSortingOrderIndex];

@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class boxScript : MonoBehaviour {
 	/// <summary>
-	/// Static, so all boxes share one press counter.
+	/// Each box counts its own presses.
 	/// </summary>
-	public static int i = 0;
+	public int i = 0;
 	// Use this for initialization
 	void Start () {
 

@@ -102,6 +102,11 @@ public class enemyCar01_AI : MonoBehaviour
         }
     }
     void OnTriggerEnter2D(Collider2D other) {
+        // Killed by an earlier contact of this frame: Destroy waits for the frame's end, so the car
+        // must not pay again.
+        if (GetComponent<enemyStats>().enemyCurrLife <= 0) {
+            return;
+        }
 
         if (other.tag == "bullet") {
             if (GameController.levelUp_02) {
@@ -123,7 +128,7 @@ public class enemyCar01_AI : MonoBehaviour
             gameObject.GetComponent<enemyStats>().enemyCurrLife = 0;
         }   
          
-        // Runs on every trigger contact, not only bullets, once life is at or below zero.
+        // Runs on any trigger contact that brings life to zero or below, not only bullets.
         if (gameObject.GetComponent<enemyStats>().enemyCurrLife <= 0) {
                 // Clamped so the health bar and later checks never see negative life.
                 GetComponent<enemyStats>().enemyCurrLife = 0;

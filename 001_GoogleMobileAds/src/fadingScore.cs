@@ -8,6 +8,11 @@ public class fadingScore : MonoBehaviour {
 	public float limitDistance;
 	public float minimum = 1.0f;
 	public float duration = 5.0f;
+	float startTime;
+
+	void Start () {
+		startTime = Time.time;
+	}
 	
 	// Update is called once per frame
 	void Update () {
@@ -20,8 +25,8 @@ public class fadingScore : MonoBehaviour {
 
 	IEnumerator startFade(float sec) {
 		yield return new WaitForSeconds(0.75f);
-		// Alpha follows global Time.time, not the label's own age.
-		float t = Mathf.SmoothStep(minimum,maximum,Time.time/duration);
+		// Alpha follows the label's own age.
+		float t = Mathf.SmoothStep(minimum,maximum,(Time.time - startTime)/duration);
 		sprite.color = new Color (1, 1, 1, t);
 		if (moveSpeed >= limitDistance) {
 			Destroy (gameObject);

@@ -8,7 +8,8 @@ public class moveMagnet : MonoBehaviour {
 	public int selectOption;
 	public float speed;
 	/// <summary>
-	/// These are static, so every pickup shares them, and each Start resets both to false.
+	/// These are static, so every pickup shares them; each Start resets collides to false, and the
+	/// boost alone sets and clears speedUP.
 	/// </summary>
 	public static bool collides;
 	public static bool speedUP;
@@ -17,7 +18,6 @@ public class moveMagnet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		collides = false;
-		speedUP = false;
 	}
 	
 	// Update is called once per frame

@@ -30,7 +30,7 @@ public class spawnEnemies : MonoBehaviour {
 	{
 		float spawnInSeconds;
 		
-		if (maxSpawnRateinSeconds < 2f)
+		if (maxSpawnRateinSeconds > 5f)
 			spawnInSeconds = Random.Range (5f, maxSpawnRateinSeconds);
 		else
 			spawnInSeconds = 5;

@@ -11,11 +11,10 @@ public class spawn_Enemy : MonoBehaviour {
 
     private bool isSpawning;
     /// <summary>
-    /// Static, so every spawner shares these bounds and the last Update to run sets them for all.
-    /// Update redraws both values every frame from the active table.
+    /// This spawner's delay bounds. Update redraws both values every frame from its active table.
     /// </summary>
-    public static float minTime = 5f;
-    public static float maxTime = 15f;
+    public float minTime = 5f;
+    public float maxTime = 15f;
     public GameObject[] enemies;
     public GameObject enemyBoss;
     public GameObject divider;

@@ -28,6 +28,10 @@ public class testing : MonoBehaviour {
 		}
 	}	
 	void OnTriggerEnter2D (Collider2D other) {
+		// Killed by an earlier contact of this frame: Destroy waits for the frame's end, so the plane
+		// must not pay again.
+		if (GetComponent<enemyStats>().enemyCurrLife <= 0)
+			return;
 		if ((other.tag) == "bullet") {
 			// Each bullet removes 0.5 life. Bar width is the life fraction times 4, so 1.5 of 3
 			// gives 2.

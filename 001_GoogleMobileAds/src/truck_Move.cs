@@ -67,6 +67,11 @@ public class truck_Move : MonoBehaviour {
     }
 
     void OnTriggerEnter2D(Collider2D other) {
+        // Killed by an earlier contact of this frame: Destroy waits for the frame's end, so the
+        // truck must not pay again.
+        if (GetComponent<enemyStats>().enemyCurrLife <= 0) {
+            return;
+        }
 
         if (other.tag == "bullet") {
 

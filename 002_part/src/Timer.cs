@@ -22,6 +22,8 @@ public class Timer : MonoBehaviour
 		
 		if(seconds <= 0)
 			seconds = 0;		//we don't want negative 
+		if(minutes <= 0)
+			minutes = 0;
 		
 		textTime = string.Format("{0:00}:{1:00}", minutes, seconds);
 

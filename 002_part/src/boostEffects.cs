@@ -27,7 +27,7 @@ public class boostEffects : MonoBehaviour
 	{
 		if(scaling == false) {
 			transform.localScale = Vector2.Lerp(new Vector2 (1,1), new Vector2 (4,5), 5 * Time.deltaTime);		//stretching it
-			scaling = false;
+			scaling = true;
 		}
 
 		// Speed grows per frame, not per second, so the rise accelerates faster at higher frame
