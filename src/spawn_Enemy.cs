@@ -19,7 +19,7 @@ public class spawn_Enemy : MonoBehaviour {
     public GameObject enemyBoss;
     public GameObject divider;
     public GameObject rocketSpawner;
-    private bool nomalSpawn;
+    private bool normalSpawn;
     private bool level01;
     private bool level02;
     private bool level03;
@@ -28,28 +28,28 @@ public class spawn_Enemy : MonoBehaviour {
     /// While false, SpawnObject waits out its delay but creates no enemy. It is cleared when a
     /// divider is scheduled and set again once the divider appears.
     /// </summary>
-    private bool instance;
+    private bool canSpawn;
 
     /// <summary>
-    /// Stage index from 0 to 4. Each threshold branch runs only while temp holds its value, so each
-    /// stage's block runs once and the thresholds must be crossed in order.
+    /// From 0 to 4. Each threshold branch runs only while stage holds its value, so each stage's
+    /// block runs once and the thresholds must be crossed in order.
     /// </summary>
-    private int temp;
+    private int stage;
 
     /// <summary>
     /// Counts spawns for selectOption 5 only. The boss is started at counts 12, 25, 38, 51 and 62.
     /// </summary>
     private int count;
     /// <summary>
-    /// K, L, D, E, F and J each count spawns for one selectOption value. Reaching a randomly drawn
-    /// target schedules a divider and resets the counter.
+    /// dividerCount_01 to dividerCount_06 count spawns for selectOption 1 to 6. Reaching a randomly
+    /// drawn target schedules a divider and resets the counter.
     /// </summary>
-    private int K;
-    private int L;
-    private int D;
-    private int E;
-    private int F;
-    private int J;
+    private int dividerCount_01;
+    private int dividerCount_02;
+    private int dividerCount_03;
+    private int dividerCount_04;
+    private int dividerCount_05;
+    private int dividerCount_06;
 
     /// <summary>
     /// r_01 to r_06 count spawns per selectOption and trigger a rocket launcher when they equal a
@@ -64,8 +64,8 @@ public class spawn_Enemy : MonoBehaviour {
 
     void Start () {
 
-        temp = 0;
-        nomalSpawn = true;
+        stage = 0;
+        normalSpawn = true;
         level01 = false;
         level02 = false;
         level03 = false;
@@ -83,7 +83,7 @@ public class spawn_Enemy : MonoBehaviour {
             StartCoroutine(startSpawn(spawnIndex, Random.Range(0.1f, 1.5f)));
         }
 
-        instance = true;
+        canSpawn = true;
 
     }
 
@@ -107,7 +107,7 @@ public class spawn_Enemy : MonoBehaviour {
 
         yield return new WaitForSeconds(seconds);
 
-        if (instance) {
+        if (canSpawn) {
             Instantiate(enemies[index], transform.position + new Vector3(0, -7f, 0), transform.rotation);
         }
 
@@ -141,38 +141,38 @@ public class spawn_Enemy : MonoBehaviour {
         }
 
         if (selectOption == 1) {
-            Debug.Log(K);
-            K++;
+            Debug.Log(dividerCount_01);
+            dividerCount_01++;
             r_01++;
         }
 
         if (selectOption == 2) {
-            Debug.Log(L);
-            L++;
+            Debug.Log(dividerCount_02);
+            dividerCount_02++;
             r_02++;
         }
 
         if (selectOption == 3) {
-            Debug.Log(D);
-            D++;
+            Debug.Log(dividerCount_03);
+            dividerCount_03++;
             r_03++;
         }
 
         if (selectOption == 4) {
-            Debug.Log(E);
-            E++;
+            Debug.Log(dividerCount_04);
+            dividerCount_04++;
             r_04++;
         }
 
         if (selectOption == 5) {
-            Debug.Log(F);
-            F++;
+            Debug.Log(dividerCount_05);
+            dividerCount_05++;
             r_05++;
         }
 
         if (selectOption == 6) {
-            Debug.Log(J);
-            J++;
+            Debug.Log(dividerCount_06);
+            dividerCount_06++;
             r_06++;
         }
 
@@ -198,7 +198,7 @@ public class spawn_Enemy : MonoBehaviour {
         Instantiate(divider, transform.position + new Vector3(0, 0, 0.5f), transform.rotation);
         // Re-enables spawning. While a divider is pending, SpawnObject calls still finish and
         // count, but place nothing.
-        instance = true;
+        canSpawn = true;
     }
 
     void Update() {
@@ -223,9 +223,9 @@ public class spawn_Enemy : MonoBehaviour {
         }
 
         //LEVEL 01
-        if (DisplayScore.enemyAndDistance >= 1200 && temp == 0) {
-            temp++;
-            nomalSpawn = false;
+        if (DisplayScore.enemyAndDistance >= 1200 && stage == 0) {
+            stage++;
+            normalSpawn = false;
             level01 = true;
 
             // The threshold blocks run on a single frame. Rockets and dividers are checked on that
@@ -257,57 +257,57 @@ public class spawn_Enemy : MonoBehaviour {
                 r_06 = 0;
             }
 
-            // Each divider match pauses spawning via instance and adds a divider 7 s or 7.5 s
+            // Each divider match pauses spawning via canSpawn and adds a divider 7 s or 7.5 s
             // later. Several matches in one frame start several dividers.
-            if (D == Random.Range(6, 9)) {
+            if (dividerCount_03 == Random.Range(6, 9)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7f));
-                D = 0;
+                dividerCount_03 = 0;
             }
 
-            if (K == Random.Range(7, 8)) {
+            if (dividerCount_01 == Random.Range(7, 8)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7f));
-                K = 0;
+                dividerCount_01 = 0;
             }
 
-            if (L == Random.Range(7, 9)) {
+            if (dividerCount_02 == Random.Range(7, 9)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7.5f));
-                L = 0;
+                dividerCount_02 = 0;
             }
 
-            if (E == Random.Range(6, 8)) {
+            if (dividerCount_04 == Random.Range(6, 8)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7f));
-                E = 0;
+                dividerCount_04 = 0;
             }
 
-            if (F == Random.Range(8, 10)) {
+            if (dividerCount_05 == Random.Range(8, 10)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7f));
-                F = 0;
+                dividerCount_05 = 0;
             }
 
-            if (J == Random.Range(7, 9)) {
+            if (dividerCount_06 == Random.Range(7, 9)) {
 
-                instance = false;
+                canSpawn = false;
                 StartCoroutine(diviDer(7.5f));
-                J = 0;
+                dividerCount_06 = 0;
             }
 
 
-        } else if (DisplayScore.enemyAndDistance >= 4000 && temp == 1) {
-            // Needs temp == 1, so stage 2 is skipped until stage 1 has run, even if the score
+        } else if (DisplayScore.enemyAndDistance >= 4000 && stage == 1) {
+            // Needs stage == 1, so stage 2 is skipped until stage 1 has run, even if the score
             // already exceeds 4000.
-            temp++;
-            Debug.Log("norma spawn  is = " + nomalSpawn);
-            nomalSpawn = false;
+            stage++;
+            Debug.Log("norma spawn  is = " + normalSpawn);
+            normalSpawn = false;
             level01 = false;
             level02 = true;
 
@@ -337,63 +337,63 @@ public class spawn_Enemy : MonoBehaviour {
                 r_06 = 0;
             }
 
-            if (D == Random.Range(6, 9)) {
-                instance = false;
-                Debug.Log("D = " + D);
+            if (dividerCount_03 == Random.Range(6, 9)) {
+                canSpawn = false;
+                Debug.Log("D = " + dividerCount_03);
                 StartCoroutine(diviDer(7f));
-                D = 0;
-                Debug.Log("D after huf = " + D);
+                dividerCount_03 = 0;
+                Debug.Log("D after huf = " + dividerCount_03);
             }
 
-            if (K == Random.Range(6, 8)) {
+            if (dividerCount_01 == Random.Range(6, 8)) {
 
-                instance = false;
-                Debug.Log("k = " + K);
+                canSpawn = false;
+                Debug.Log("k = " + dividerCount_01);
                 StartCoroutine(diviDer(7f));
-                K = 0;
-                Debug.Log("k after huf = " + K);
+                dividerCount_01 = 0;
+                Debug.Log("k after huf = " + dividerCount_01);
             }
 
-            if (L == Random.Range(6, 9)) {
+            if (dividerCount_02 == Random.Range(6, 9)) {
 
-                instance = false;
-                Debug.Log("l = " + L);
+                canSpawn = false;
+                Debug.Log("l = " + dividerCount_02);
                 StartCoroutine(diviDer(7.5f));
-                L = 0;
-                Debug.Log("l after huf = " + L);
+                dividerCount_02 = 0;
+                Debug.Log("l after huf = " + dividerCount_02);
             }
 
-            if (E == Random.Range(5, 8)) {
+            if (dividerCount_04 == Random.Range(5, 8)) {
 
-                instance = false;
-                Debug.Log("e = " + E);
+                canSpawn = false;
+                Debug.Log("e = " + dividerCount_04);
                 StartCoroutine(diviDer(7f));
-                E = 0;
-                Debug.Log("e after huf = " + E);
+                dividerCount_04 = 0;
+                Debug.Log("e after huf = " + dividerCount_04);
             }
 
-            if (F == Random.Range(7, 9)) {
+            if (dividerCount_05 == Random.Range(7, 9)) {
 
-                instance = false;
-                Debug.Log("f = " + F);
+                canSpawn = false;
+                Debug.Log("f = " + dividerCount_05);
                 StartCoroutine(diviDer(7f));
-                F = 0;
-                Debug.Log("f after huf = " + F);
+                dividerCount_05 = 0;
+                Debug.Log("f after huf = " + dividerCount_05);
             }
 
-            if (J == Random.Range(5, 7)) {
+            if (dividerCount_06 == Random.Range(5, 7)) {
 
-                instance = false;
-                Debug.Log("j = " + J);
+                canSpawn = false;
+                Debug.Log("j = " + dividerCount_06);
                 StartCoroutine(diviDer(7.5f));
-                J = 0;
-                Debug.Log("j after huf = " + J);
+                dividerCount_06 = 0;
+                Debug.Log("j after huf = " + dividerCount_06);
             }
 
 
-        } else if (DisplayScore.enemyAndDistance >= 6000 && temp == 2) {
-            temp++;
-            nomalSpawn = false;
+        } else if (DisplayScore.enemyAndDistance >= 6000 && stage == 2) {
+            stage++;
+            normalSpawn = false;
             level01 = false;
             level02 = false;
             level03 = true;
@@ -425,65 +425,65 @@ public class spawn_Enemy : MonoBehaviour {
 
 
 
-            if (D == Random.Range(4, 9)) {
+            if (dividerCount_03 == Random.Range(4, 9)) {
 
-                instance = false;
-                Debug.Log("D = " + D);
+                canSpawn = false;
+                Debug.Log("D = " + dividerCount_03);
                 StartCoroutine(diviDer(7f));
-                D = 0;
-                Debug.Log("D after huf = " + D);
+                dividerCount_03 = 0;
+                Debug.Log("D after huf = " + dividerCount_03);
             }
 
-            if (K == Random.Range(6, 8)) {
+            if (dividerCount_01 == Random.Range(6, 8)) {
 
-                instance = false;
-                Debug.Log("k = " + K);
+                canSpawn = false;
+                Debug.Log("k = " + dividerCount_01);
                 StartCoroutine(diviDer(7f));
-                K = 0;
-                Debug.Log("k after huf = " + K);
+                dividerCount_01 = 0;
+                Debug.Log("k after huf = " + dividerCount_01);
             }
 
-            if (L == Random.Range(5, 8)) {
+            if (dividerCount_02 == Random.Range(5, 8)) {
 
-                instance = false;
-                Debug.Log("l = " + L);
+                canSpawn = false;
+                Debug.Log("l = " + dividerCount_02);
                 StartCoroutine(diviDer(7.5f));
-                L = 0;
-                Debug.Log("l after huf = " + L);
+                dividerCount_02 = 0;
+                Debug.Log("l after huf = " + dividerCount_02);
             }
 
-            if (E == Random.Range(7, 10)) {
+            if (dividerCount_04 == Random.Range(7, 10)) {
 
-                instance = false;
-                Debug.Log("e = " + E);
+                canSpawn = false;
+                Debug.Log("e = " + dividerCount_04);
                 StartCoroutine(diviDer(7f));
-                E = 0;
-                Debug.Log("e after huf = " + E);
+                dividerCount_04 = 0;
+                Debug.Log("e after huf = " + dividerCount_04);
             }
 
-            if (F == Random.Range(5, 7)) {
+            if (dividerCount_05 == Random.Range(5, 7)) {
 
-                instance = false;
-                Debug.Log("f = " + F);
+                canSpawn = false;
+                Debug.Log("f = " + dividerCount_05);
                 StartCoroutine(diviDer(7f));
-                F = 0;
-                Debug.Log("f after huf = " + F);
+                dividerCount_05 = 0;
+                Debug.Log("f after huf = " + dividerCount_05);
             }
 
-            if (J == Random.Range(6, 8)) {
+            if (dividerCount_06 == Random.Range(6, 8)) {
 
-                instance = false;
-                Debug.Log("j = " + J);
+                canSpawn = false;
+                Debug.Log("j = " + dividerCount_06);
                 StartCoroutine(diviDer(7.5f));
-                J = 0;
-                Debug.Log("j after huf = " + J);
+                dividerCount_06 = 0;
+                Debug.Log("j after huf = " + dividerCount_06);
             }
 
 
 
-        } else if (DisplayScore.enemyAndDistance >= 10000 && temp == 3) {
-            temp++;
-            nomalSpawn = false;
+        } else if (DisplayScore.enemyAndDistance >= 10000 && stage == 3) {
+            stage++;
+            normalSpawn = false;
             level01 = false;
             level02 = false;
             level03 = false;
@@ -515,63 +515,63 @@ public class spawn_Enemy : MonoBehaviour {
                 r_06 = 0;
             }
 
-            if (D == Random.Range(3, 5)) {
+            if (dividerCount_03 == Random.Range(3, 5)) {
 
-                instance = false;
-                Debug.Log("D = " + D);
+                canSpawn = false;
+                Debug.Log("D = " + dividerCount_03);
                 StartCoroutine(diviDer(7f));
-                D = 0;
-                Debug.Log("D after huf = " + D);
+                dividerCount_03 = 0;
+                Debug.Log("D after huf = " + dividerCount_03);
             }
 
-            if (K == Random.Range(4, 6)) {
+            if (dividerCount_01 == Random.Range(4, 6)) {
 
-                instance = false;
-                Debug.Log("k = " + K);
+                canSpawn = false;
+                Debug.Log("k = " + dividerCount_01);
                 StartCoroutine(diviDer(7f));
-                K = 0;
-                Debug.Log("k after huf = " + K);
+                dividerCount_01 = 0;
+                Debug.Log("k after huf = " + dividerCount_01);
             }
 
-            if (L == Random.Range(4, 7)) {
+            if (dividerCount_02 == Random.Range(4, 7)) {
 
-                instance = false;
-                Debug.Log("l = " + L);
+                canSpawn = false;
+                Debug.Log("l = " + dividerCount_02);
                 StartCoroutine(diviDer(7.5f));
-                L = 0;
-                Debug.Log("l after huf = " + L);
+                dividerCount_02 = 0;
+                Debug.Log("l after huf = " + dividerCount_02);
             }
 
-            if (E == Random.Range(3, 6)) {
+            if (dividerCount_04 == Random.Range(3, 6)) {
 
-                instance = false;
-                Debug.Log("e = " + E);
+                canSpawn = false;
+                Debug.Log("e = " + dividerCount_04);
                 StartCoroutine(diviDer(7f));
-                E = 0;
-                Debug.Log("e after huf = " + E);
+                dividerCount_04 = 0;
+                Debug.Log("e after huf = " + dividerCount_04);
             }
 
-            if (F == Random.Range(3, 5)) {
+            if (dividerCount_05 == Random.Range(3, 5)) {
 
-                instance = false;
-                Debug.Log("f = " + F);
+                canSpawn = false;
+                Debug.Log("f = " + dividerCount_05);
                 StartCoroutine(diviDer(7f));
-                F = 0;
-                Debug.Log("f after huf = " + F);
+                dividerCount_05 = 0;
+                Debug.Log("f after huf = " + dividerCount_05);
             }
 
-            if (J == Random.Range(3, 5)) {
+            if (dividerCount_06 == Random.Range(3, 5)) {
 
-                instance = false;
-                Debug.Log("j = " + J);
+                canSpawn = false;
+                Debug.Log("j = " + dividerCount_06);
                 StartCoroutine(diviDer(7.5f));
-                J = 0;
-                Debug.Log("j after huf = " + J);
+                dividerCount_06 = 0;
+                Debug.Log("j after huf = " + dividerCount_06);
             }
 
         } else {
             //Level none
-            nomalSpawn = true;
+            normalSpawn = true;
 
             // Comparing with == means a counter that passes its target without matching on the
             // exact frame keeps growing, and triggers only if a later draw happens to equal it.
@@ -597,66 +597,66 @@ public class spawn_Enemy : MonoBehaviour {
 
 
 
-            if (D == Random.Range(5, 8)) {
+            if (dividerCount_03 == Random.Range(5, 8)) {
 
-                instance = false;
-                Debug.Log("D = " + D);
+                canSpawn = false;
+                Debug.Log("D = " + dividerCount_03);
                 StartCoroutine(diviDer(7f));
-                D = 0;
-                Debug.Log("D after huf = " + D);
+                dividerCount_03 = 0;
+                Debug.Log("D after huf = " + dividerCount_03);
             }
 
-            if (K == Random.Range(7, 9)) {
+            if (dividerCount_01 == Random.Range(7, 9)) {
 
-                instance = false;
-                Debug.Log("k = " + K);
+                canSpawn = false;
+                Debug.Log("k = " + dividerCount_01);
                 StartCoroutine(diviDer(7f));
-                K = 0;
-                Debug.Log("k after huf = " + K);
+                dividerCount_01 = 0;
+                Debug.Log("k after huf = " + dividerCount_01);
             }
 
-            if (L == Random.Range(8, 9)) {
+            if (dividerCount_02 == Random.Range(8, 9)) {
 
-                instance = false;
-                Debug.Log("l = " + L);
+                canSpawn = false;
+                Debug.Log("l = " + dividerCount_02);
                 StartCoroutine(diviDer(7.5f));
-                L = 0;
-                Debug.Log("l after huf = " + L);
+                dividerCount_02 = 0;
+                Debug.Log("l after huf = " + dividerCount_02);
             }
 
-            if (E == Random.Range(7, 9)) {
+            if (dividerCount_04 == Random.Range(7, 9)) {
 
-                instance = false;
-                Debug.Log("e = " + E);
+                canSpawn = false;
+                Debug.Log("e = " + dividerCount_04);
                 StartCoroutine(diviDer(7f));
-                E = 0;
-                Debug.Log("e after huf = " + E);
+                dividerCount_04 = 0;
+                Debug.Log("e after huf = " + dividerCount_04);
             }
 
-            if (F == Random.Range(9, 10)) {
+            if (dividerCount_05 == Random.Range(9, 10)) {
 
-                instance = false;
-                Debug.Log("f = " + F);
+                canSpawn = false;
+                Debug.Log("f = " + dividerCount_05);
                 StartCoroutine(diviDer(7f));
-                F = 0;
-                Debug.Log("f after huf = " + F);
+                dividerCount_05 = 0;
+                Debug.Log("f after huf = " + dividerCount_05);
             }
 
-            if (J == Random.Range(8, 11)) {
+            if (dividerCount_06 == Random.Range(8, 11)) {
 
-                instance = false;
-                Debug.Log("j = " + J);
+                canSpawn = false;
+                Debug.Log("j = " + dividerCount_06);
                 StartCoroutine(diviDer(7.5f));
-                J = 0;
-                Debug.Log("j after huf = " + J);
+                dividerCount_06 = 0;
+                Debug.Log("j after huf = " + dividerCount_06);
             }
         }
 
 
         // These blocks run in order and each one overwrites minTime and maxTime. When several
-        // flags are true, the last one wins. For example, nomalSpawn and level04 both true gives
+        // flags are true, the last one wins. For example, normalSpawn and level04 both true gives
         // level04 timings.
-        if (nomalSpawn == true) {
+        if (normalSpawn == true) {
 
             if (selectOption == 1) {
                 minTime = Random.Range(4.5f, 7.5f);
