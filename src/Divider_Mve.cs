@@ -36,9 +36,9 @@ public class Divider_Mve : MonoBehaviour {
 
 	}
 
-	void OnTriggerEnter2D (Collider2D player) {
+	void OnTriggerEnter2D (Collider2D other) {
 
-		if (player.tag == "Player") {
+		if (other.tag == "Player") {
 
 			// During a boost the divider explodes and is removed instead of damaging the player.
 			if (moveMagnet.speedUP) {

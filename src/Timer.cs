@@ -14,11 +14,11 @@ public class Timer : MonoBehaviour
 
 	public void OnGUI () { //this timer is created for development purposes
 		// Counts down, not up: it is the time left and goes negative once the round ends.
-		float timePassed = (goalTime - Time.time);
+		float timeLeft = (goalTime - Time.time);
 		
-		int minutes = (int) (timePassed / 60);
+		int minutes = (int) (timeLeft / 60);
 		// Casting truncates toward zero, so 75.9 seconds left shows as 01:15.
-		int seconds = (int) (timePassed % 60);
+		int seconds = (int) (timeLeft % 60);
 		
 		if(seconds <= 0)
 			seconds = 0;		//we don't want negative 

@@ -8,9 +8,9 @@ public class carSelecting : MonoBehaviour
 	public GameObject BG;
 	// Weapon upgrade levels of cars 001 to 004, read by PlayerMove when it shoots.
 	public static int k, l, m, n;
-	int i = 0;
-	bool leftButton=false;
-	bool rightButton=false;
+	int carIndex = 0;
+	bool upButton=false;
+	bool downButton=false;
 	
 
 	void Start ()
@@ -28,21 +28,21 @@ public class carSelecting : MonoBehaviour
 		}
 		// The index is copied every frame, so GameController.carNum always holds the current
 		// choice.
-		GameController.carNum = i;
+		GameController.carNum = carIndex;
 
 		// At index 0 only the incrementing button shows, at 2 only the decrementing one, and at 1
 		// both.
-		if (i <= 0) {
-			leftButton = true;
-			rightButton=false;
+		if (carIndex <= 0) {
+			upButton = true;
+			downButton=false;
 		}
-		if (i >= 2) {
-			rightButton=true;
-			leftButton = false;
+		if (carIndex >= 2) {
+			downButton=true;
+			upButton = false;
 		}
-		if (i == 1) {
-			rightButton=true;
-			leftButton=true;
+		if (carIndex == 1) {
+			downButton=true;
+			upButton=true;
 		}
 
 
@@ -53,23 +53,23 @@ public class carSelecting : MonoBehaviour
 	void OnGUI ()
 	{
 		
-		if(leftButton==true)
+		if(upButton==true)
 		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / 10, Screen.height / 2 + Screen.height / 4, Screen.width / 8, Screen.height / 14.3f), "", up)) {
-			i++;
-			// The clamp keeps i within 0 to 2, the only values the switch handles.
-			if (i >= 2) {
-				i = 2;
+			carIndex++;
+			// The clamp keeps carIndex within 0 to 2, the only values the switch handles.
+			if (carIndex >= 2) {
+				carIndex = 2;
 			}
 		}
-		if(rightButton==true)
+		if(downButton==true)
 		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / 10, Screen.height / 2 - Screen.height / 4, Screen.width / 8, Screen.height / 14.3f), "", down)) {
-			i--;
-			if (i <= 0) {
-				i = 0;
+			carIndex--;
+			if (carIndex <= 0) {
+				carIndex = 0;
 			}
 		}
 
-		switch (i) {
+		switch (carIndex) {
 		case 0:
 			// Each call closes a fraction of the remaining gap. At 1/60 s that is about 8%, so the
 			// slide eases in.

@@ -26,26 +26,26 @@ public class enemy_Spawn : MonoBehaviour
 
     void SpawnEnemy()
     {
-        GameObject ENEMY = Instantiate(ECar) as GameObject;
-        ENEMY.transform.position = spawnPos;
+        GameObject enemy = Instantiate(ECar) as GameObject;
+        enemy.transform.position = spawnPos;
         ScheduleNextEnemySpawn();
     }
 
     void ScheduleNextEnemySpawn()
     {
-        float spawnIntevale;
+        float spawnInterval;
 
         // Random.Range accepts min above max, giving a value between the two.
         if (maxSpawnRateinSeconds < wiatForSec)
         {
-            spawnIntevale = Random.Range(wiatForSec, maxSpawnRateinSeconds);
+            spawnInterval = Random.Range(wiatForSec, maxSpawnRateinSeconds);
         }
         else
         {
-            spawnIntevale = wiatForSec;
+            spawnInterval = wiatForSec;
         }
 
-        Invoke("SpawnEnemy", spawnIntevale);
+        Invoke("SpawnEnemy", spawnInterval);
     }
 
     void IncreaseSpawnRate()

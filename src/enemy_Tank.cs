@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class enemy_Tank : MonoBehaviour {
-    Vector2 _direction, _mousePos;
+    Vector2 _direction, _targetPos;
     public Transform target;
 
     public GameObject bomb;
@@ -10,7 +10,7 @@ public class enemy_Tank : MonoBehaviour {
     float _angle;
     public float fireRate;
     float nextFire, shootTimer;
-    int i = 0;
+    int shotsFired = 0;
 
     void FixedUpdate() 
     {
@@ -20,14 +20,14 @@ public class enemy_Tank : MonoBehaviour {
 
     void Update() {
 
-        _mousePos = target.transform.position;
-        _direction = (_mousePos - (Vector2)transform.position).normalized;
+        _targetPos = target.transform.position;
+        _direction = (_targetPos - (Vector2)transform.position).normalized;
         _angle = Mathf.Atan2(_direction.y, _direction.x) * Mathf.Rad2Deg - 90;
         transform.rotation = Quaternion.AngleAxis(_angle, Vector3.forward);
         
 
-        // Every frame with i at 0 starts another coroutine, so several can be waiting at once.
-        if(i == 0)
+        // Every frame with shotsFired at 0 starts another coroutine, so several can wait at once.
+        if(shotsFired == 0)
         {
         StartCoroutine(ShootingStart(3.2f));
         }
@@ -41,9 +41,9 @@ public class enemy_Tank : MonoBehaviour {
         // fireRate delays the next shot after each bomb.
         if (Time.time > nextFire)
         {
-            i++;
-            // Caps a burst at four bombs before the two-second reset sets i back to 0.
-            if (i <= 4)
+            shotsFired++;
+            // Caps a burst at four bombs before the two-second reset sets shotsFired back to 0.
+            if (shotsFired <= 4)
             {
                 shoot();
             }
@@ -55,7 +55,7 @@ public class enemy_Tank : MonoBehaviour {
     IEnumerator shootingRestart(float sec)
     {
         yield return new WaitForSeconds(sec);
-        i = 0;
+        shotsFired = 0;
     }
 
     private void shoot() {

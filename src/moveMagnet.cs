@@ -72,12 +72,12 @@ public class moveMagnet : MonoBehaviour {
 			}
 		}
 	}
-	void OnTriggerEnter2D(Collider2D player){
-		if(selectOption == 1 && player.tag == "Player"){
+	void OnTriggerEnter2D(Collider2D other){
+		if(selectOption == 1 && other.tag == "Player"){
 			GameObject.FindWithTag ("GameController").GetComponent<GameController> ().magnetEffect ();
 			Destroy (gameObject);
 		}
-		if(selectOption == 2 && player.tag == "Player"){
+		if(selectOption == 2 && other.tag == "Player"){
 			// While speedUP is on, contact explodes this object instead of flagging collides.
 			if(speedUP){
 				Instantiate (explosion, transform.position, transform.rotation);
@@ -88,7 +88,7 @@ public class moveMagnet : MonoBehaviour {
 			}
 			
 		}
-		if(selectOption == 3 && player.tag == "Player"){
+		if(selectOption == 3 && other.tag == "Player"){
 			spawn_Enemy.stopSpawn = false;
 			GameObject.FindWithTag("GameController").GetComponent<GameController>().boostStop();
 			Destroy(gameObject);
@@ -96,11 +96,11 @@ public class moveMagnet : MonoBehaviour {
 		else{
 			spawn_Enemy.startFastSpawn = false;
 		}
-		if(selectOption == 4 && player.tag == "Player"){
+		if(selectOption == 4 && other.tag == "Player"){
 			GameObject.FindWithTag("Player").GetComponent<PlayerMove>().PowerUpShooting();
 			Destroy(gameObject);
 		}
-		if ((selectOption == 5) && ((player.tag) == "Player")) {
+		if ((selectOption == 5) && ((other.tag) == "Player")) {
 			GameObject.FindWithTag("GameController").GetComponent<GameController>().scoreX2();
 			Destroy(gameObject);
 		}
