@@ -148,7 +148,7 @@ public class PlayerMove : MonoBehaviour
         // shootTimer starts at 0, so without a power-up it goes negative on the first frame and
         // keeps shootType at 0. It counts down in seconds whether or not the player shoots.
         // Dropping below 0 returns any power-up level straight to 0.
-        shootTimer -= 1 * Time.deltaTime;
+        shootTimer -= Time.deltaTime;
         if (shootTimer < 0)
         {
             shootType = 0;
@@ -982,7 +982,7 @@ public class PlayerMove : MonoBehaviour
 			// Parented to the car so the effect follows it and goes with it. Its z of -0.008
 			// differs from the car's -0.01 set in FixedUpdate. Each magnet pickup adds another
 			// effect; they are not merged.
-			GameObject magnets = Instantiate (magnetEffect, new Vector3 (transform.position.x, transform.position.y, -0.008f), transform.rotation)as GameObject;
+			GameObject magnets = Instantiate (magnetEffect, new Vector3 (transform.position.x, transform.position.y, -0.008f), transform.rotation);
 			magnets.transform.parent = gameObject.transform;
 
 			// Lifetime in seconds for enable_Magnet levels 1 to 10; 0 or any other value gives 12.

@@ -25,9 +25,7 @@ public class TimeManager : MonoBehaviour {
 		currentDate = System.DateTime.Now;	
 		// With no saved value the default "1" parses to a binary date near the minimum DateTime,
 		// so the elapsed seconds come out huge.
-		string tempString = PlayerPrefs.GetString(saveLocation, "1");
-		long tempLong = Convert.ToInt64(tempString);
-		DateTime oldestTimeDate = DateTime.FromBinary(tempLong);
+		DateTime oldestTimeDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString(saveLocation, "1")));
 		print("old Date : " + oldestTimeDate);
 		TimeSpan difference = currentDate.Subtract(oldestTimeDate);
 		print("Difference : " + difference);

@@ -14,7 +14,7 @@ public class Timer : MonoBehaviour
 
 	public void OnGUI () { //this timer is created for development purposes
 		// Counts down, not up: it is the time left and goes negative once the round ends.
-		float timeLeft = (goalTime - Time.time);
+		float timeLeft = goalTime - Time.time;
 		
 		int minutes = (int) (timeLeft / 60);
 		// Casting truncates toward zero, so 75.9 seconds left shows as 01:15.

@@ -32,7 +32,7 @@ public class boostEffects : MonoBehaviour
 
 		// Speed grows per frame, not per second, so the rise accelerates faster at higher frame
 		// rates; after 100 frames it moves at 3.5 units per second.
-		moveSpeed += (float)0.035;
+		moveSpeed += 0.035f;
 		// Z is pinned at -0.01 every frame regardless of where the object started.
 		transform.position = new Vector3 (transform.position.x, transform.position.y + moveSpeed * Time.deltaTime, -0.01f);	//move it in the direction of where its pointing
 

@@ -93,7 +93,7 @@ public class enemyCar01_AI : MonoBehaviour
     }
     private void FixedUpdate()
     {
-        Ray ray = new Ray(transform.position, Vector3.forward * 1);
+        Ray ray = new Ray(transform.position, Vector3.forward);
         RaycastHit hit;
 
         if (Physics.Raycast(ray, out hit, 25f))
@@ -114,12 +114,12 @@ public class enemyCar01_AI : MonoBehaviour
                // Bar width tracks remaining life, e.g. 5 of 10 life gives an x scale of 2 against
                // the full 4.
                healthBar.transform.localScale = new Vector3(GetComponent<enemyStats>().enemyCurrLife / 
-                    base.GetComponent<enemyStats>().enemyMaxLife * 4, 4 , 4); // set scale
+                    GetComponent<enemyStats>().enemyMaxLife * 4, 4 , 4); // set scale
             }
             else {
                gameObject.GetComponent<enemyStats>().enemyCurrLife -= 2.5f; // 2.5 of the bullet
                healthBar.transform.localScale = new Vector3(GetComponent<enemyStats>().enemyCurrLife /  
-                    base.GetComponent<enemyStats>().enemyMaxLife * 4, 4 , 4);
+                    GetComponent<enemyStats>().enemyMaxLife * 4, 4 , 4);
             }
     
         }

@@ -26,7 +26,7 @@ public class enemy_Spawn : MonoBehaviour
 
     void SpawnEnemy()
     {
-        GameObject enemy = Instantiate(ECar) as GameObject;
+        GameObject enemy = Instantiate(ECar);
         enemy.transform.position = spawnPos;
         ScheduleNextEnemySpawn();
     }

@@ -24,7 +24,7 @@ public class fadingScore : MonoBehaviour {
 	}
 
 	IEnumerator startFade(float sec) {
-		yield return new WaitForSeconds(0.75f);
+		yield return new WaitForSeconds(sec);
 		// Alpha follows the label's own age.
 		float t = Mathf.SmoothStep(minimum,maximum,(Time.time - startTime)/duration);
 		sprite.color = new Color (1, 1, 1, t);

@@ -17,10 +17,10 @@ public class spawnEnemies : MonoBehaviour {
 		Vector2 min = Camera.main.ViewportToWorldPoint(new Vector2(-1,-1));
 		Vector2 max = Camera.main.ViewportToWorldPoint(new Vector2(1,.92f));
 
-		GameObject anEnemy = (GameObject)Instantiate(e_Plane03);
+		GameObject anEnemy = Instantiate(e_Plane03);
 		anEnemy.transform.position = new Vector2(Random.Range (min.x, max.x), max.y);
 
-		GameObject anEnemy1 = (GameObject)Instantiate(e_Plane04);
+		GameObject anEnemy1 = Instantiate(e_Plane04);
 		anEnemy1 .transform.position = new Vector2(Random.Range (min.x, max.x), max.y);
 		
 		ScheduleNextEnemySpawn ();
