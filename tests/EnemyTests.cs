@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 11: enemy cars, trucks, planes, the tank boss and the spawners.</summary>
+/// <summary>Enemy cars, trucks, planes, the tank boss and the spawners.</summary>
 public class EnemyTests
 {
 	static GameObject Bullet => Scenes.Thing("Bullet", "bullet", 0.2f, 0.2f);

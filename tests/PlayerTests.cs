@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 5: car selection, level start and progress, steering, shooting, damage.</summary>
+/// <summary>Car selection, level start and progress, steering, shooting, damage.</summary>
 public class PlayerTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 to 19: pickups, coins, score, road and dividers, effects, timers, test-scene toys.</summary>
+/// <summary>Pickups, coins, score, road and dividers, effects, timers, test-scene toys.</summary>
 public class WorldTests
 {
 	[Fact]
