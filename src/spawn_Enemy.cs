@@ -191,7 +191,7 @@ public class spawn_Enemy : MonoBehaviour {
         stopSpawn = true;
     }
 
-    IEnumerator diviDer(float sec) {
+    IEnumerator spawnDivider(float sec) {
 
         yield return new WaitForSeconds(sec);
         // The 0.5 z offset sets the divider's depth relative to other sprites.
@@ -262,42 +262,42 @@ public class spawn_Enemy : MonoBehaviour {
             if (dividerCount_03 == Random.Range(6, 9)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_03 = 0;
             }
 
             if (dividerCount_01 == Random.Range(7, 8)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_01 = 0;
             }
 
             if (dividerCount_02 == Random.Range(7, 9)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_02 = 0;
             }
 
             if (dividerCount_04 == Random.Range(6, 8)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_04 = 0;
             }
 
             if (dividerCount_05 == Random.Range(8, 10)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_05 = 0;
             }
 
             if (dividerCount_06 == Random.Range(7, 9)) {
 
                 canSpawn = false;
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_06 = 0;
             }
 
@@ -340,7 +340,7 @@ public class spawn_Enemy : MonoBehaviour {
             if (dividerCount_03 == Random.Range(6, 9)) {
                 canSpawn = false;
                 Debug.Log("D = " + dividerCount_03);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_03 = 0;
                 Debug.Log("D after huf = " + dividerCount_03);
             }
@@ -349,7 +349,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("k = " + dividerCount_01);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_01 = 0;
                 Debug.Log("k after huf = " + dividerCount_01);
             }
@@ -358,7 +358,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("l = " + dividerCount_02);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_02 = 0;
                 Debug.Log("l after huf = " + dividerCount_02);
             }
@@ -367,7 +367,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("e = " + dividerCount_04);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_04 = 0;
                 Debug.Log("e after huf = " + dividerCount_04);
             }
@@ -376,7 +376,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("f = " + dividerCount_05);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_05 = 0;
                 Debug.Log("f after huf = " + dividerCount_05);
             }
@@ -385,7 +385,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("j = " + dividerCount_06);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_06 = 0;
                 Debug.Log("j after huf = " + dividerCount_06);
             }
@@ -429,7 +429,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("D = " + dividerCount_03);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_03 = 0;
                 Debug.Log("D after huf = " + dividerCount_03);
             }
@@ -438,7 +438,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("k = " + dividerCount_01);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_01 = 0;
                 Debug.Log("k after huf = " + dividerCount_01);
             }
@@ -447,7 +447,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("l = " + dividerCount_02);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_02 = 0;
                 Debug.Log("l after huf = " + dividerCount_02);
             }
@@ -456,7 +456,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("e = " + dividerCount_04);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_04 = 0;
                 Debug.Log("e after huf = " + dividerCount_04);
             }
@@ -465,7 +465,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("f = " + dividerCount_05);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_05 = 0;
                 Debug.Log("f after huf = " + dividerCount_05);
             }
@@ -474,7 +474,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("j = " + dividerCount_06);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_06 = 0;
                 Debug.Log("j after huf = " + dividerCount_06);
             }
@@ -519,7 +519,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("D = " + dividerCount_03);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_03 = 0;
                 Debug.Log("D after huf = " + dividerCount_03);
             }
@@ -528,7 +528,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("k = " + dividerCount_01);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_01 = 0;
                 Debug.Log("k after huf = " + dividerCount_01);
             }
@@ -537,7 +537,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("l = " + dividerCount_02);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_02 = 0;
                 Debug.Log("l after huf = " + dividerCount_02);
             }
@@ -546,7 +546,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("e = " + dividerCount_04);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_04 = 0;
                 Debug.Log("e after huf = " + dividerCount_04);
             }
@@ -555,7 +555,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("f = " + dividerCount_05);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_05 = 0;
                 Debug.Log("f after huf = " + dividerCount_05);
             }
@@ -564,7 +564,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("j = " + dividerCount_06);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_06 = 0;
                 Debug.Log("j after huf = " + dividerCount_06);
             }
@@ -601,7 +601,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("D = " + dividerCount_03);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_03 = 0;
                 Debug.Log("D after huf = " + dividerCount_03);
             }
@@ -610,7 +610,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("k = " + dividerCount_01);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_01 = 0;
                 Debug.Log("k after huf = " + dividerCount_01);
             }
@@ -619,7 +619,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("l = " + dividerCount_02);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_02 = 0;
                 Debug.Log("l after huf = " + dividerCount_02);
             }
@@ -628,7 +628,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("e = " + dividerCount_04);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_04 = 0;
                 Debug.Log("e after huf = " + dividerCount_04);
             }
@@ -637,7 +637,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("f = " + dividerCount_05);
-                StartCoroutine(diviDer(7f));
+                StartCoroutine(spawnDivider(7f));
                 dividerCount_05 = 0;
                 Debug.Log("f after huf = " + dividerCount_05);
             }
@@ -646,7 +646,7 @@ public class spawn_Enemy : MonoBehaviour {
 
                 canSpawn = false;
                 Debug.Log("j = " + dividerCount_06);
-                StartCoroutine(diviDer(7.5f));
+                StartCoroutine(spawnDivider(7.5f));
                 dividerCount_06 = 0;
                 Debug.Log("j after huf = " + dividerCount_06);
             }
